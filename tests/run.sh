@@ -9,6 +9,8 @@ run() {
   (cd "$p/Utility" && MONO_IOMAP=all mono SmarterUtility.exe "$@" > "$t/out")
   ms=$((($(date +%s%N) - s) / 1000000))
 }
+# the stand-in started in the player's folder and had closed by the time the helper returned
+player_ran() { grep -q "started in $p\$" "$t/out" && grep -q "stand-in closes" "$t/out"; }
 dotnet build src -o "$p/Utility" > /dev/null || exit 1
 
 run
@@ -18,11 +20,9 @@ check "missing player" 'grep -qx "Looking for software in $p" "$t/out" &&
 dotnet build stubs/GarteRexPlayer -o "$p" > /dev/null || exit 1
 run 2
 check "restart after a delay" 'grep -qx "Launching GarteRex Player in 2 seconds" "$t/out" &&
-  grep -qx "Looking for software in $p" "$t/out" && grep -q "started in $p\$" "$t/out" &&
-  grep -q "stand-in closes" "$t/out" && [ $ms -ge 2000 ]'
+  grep -qx "Looking for software in $p" "$t/out" && player_ran && [ $ms -ge 2000 ]'
 run
-check "no argument" '! grep -q "Launching GarteRex Player in" "$t/out" && [ -z "$(sed -n 4p "$t/out")" ] &&
-  grep -q "started in $p\$" "$t/out" && grep -q "stand-in closes" "$t/out"'
+check "no argument" '! grep -q "Launching GarteRex Player in" "$t/out" && [ -z "$(sed -n 4p "$t/out")" ] && player_ran'
 
 rm -rf "$t"
 echo "$pass passed, $fail failed"
